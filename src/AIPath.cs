@@ -1,0 +1,62 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class AIPath : MonoBehaviour
+{
+	/// <summary>
+	/// Rebuilt from the children on every gizmo draw, so values set in the inspector are replaced.
+	/// </summary>
+	public Transform[] path;
+
+	public Color rayColor;
+
+	public AIPath()
+	{
+		this.rayColor = Color.white;
+	}
+
+	public virtual void OnDrawGizmos()
+	{
+		Gizmos.color = this.rayColor;
+		// GetComponentsInChildren includes this object's own transform, so the list also holds the
+		// parent.
+		UnityScript.Lang.Array children = (UnityScript.Lang.Array)this.transform.GetComponentsInChildren(typeof(Transform));
+		this.path = (UnityEngine.Transform[])new UnityScript.Lang.Array(children).ToBuiltin(typeof(Transform));
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(children);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			if (!(obj is Transform))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(Transform));
+			}
+			Transform node = (Transform)obj;
+			if (node != this.transform)
+			{
+				this.path[this.path.Length - 1] = node;
+				UnityRuntimeServices.Update(enumerator, node);
+			}
+		}
+		// Lines join consecutive entries in array order. A sphere of radius 0.3 marks every node
+		// except the first.
+		int i = 0;
+		while (i < this.path.Length)
+		{
+			Vector3 position = this.path[i].position;
+			if (i > 0)
+			{
+				Vector3 previousPosition = this.path[i - 1].position;
+				Gizmos.DrawLine(previousPosition, position);
+				Gizmos.DrawWireSphere(position, 0.3f);
+			}
+			i++;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,138 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using Array = UnityScript.Lang.Array;
+
+/// <summary>
+/// Finish line: records the rank and time of each finisher and shows a score card with a restart
+/// button.
+/// </summary>
+[Serializable]
+public class GameOver : MonoBehaviour
+{
+    public bool finished;
+
+    public int rank;
+
+    public int r = 1;
+
+    public Array toolbarStrings = new Array();
+
+    public GUIText guiRank;
+
+    public GUIText guiTime;
+
+    public Array RankStrings = new Array();
+
+    public GameObject plane;
+
+    public virtual void Start()
+    {
+        // The score plane starts hidden and is only shown when a finisher crosses.
+        plane.SetActiveRecursively(false);
+    }
+
+    public virtual void OnTriggerEnter(Collider collider)
+    {
+        // Requires a lap count above 1, so the first crossing at the start of the race is not
+        // treated as a finish.
+        if (AICarCheckPoint.currentLap > 1 && collider.gameObject.CompareTag("metal"))
+        {
+            plane.SetActiveRecursively(true);
+            // AITimer.AIfinished is set on entry and cleared again in OnTriggerExit when the
+            // "metal" collider leaves.
+            AITimer.AIfinished = true;
+            // rank is shared by both branches, so finish order is counted across all cars.
+            ++rank;
+            RankStrings.Push((object) RuntimeServices.op_Addition(
+                RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n#", rank), " "),
+                collider.gameObject.name));
+            // Pads a and b to two digits; a=5, b=7 gives "Time : 05:07", a=12, b=30 gives "Time :
+            // 12:30".
+            if (AITimer.a < 10)
+            {
+                if (AITimer.b < 10)
+                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.a),
+                            ":0"), AITimer.b));
+                else
+                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.a), ":"),
+                        AITimer.b));
+            }
+            else if (AITimer.b < 10)
+                toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.a), ":0"),
+                    AITimer.b));
+            else
+                toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.a), ":"), AITimer.b));
+        }
+
+        // Only this branch sets finished, so the score card appears once an "AI" tagged car
+        // finishes.
+        if (CarCheckPoint.currentLap > 1 && collider.gameObject.CompareTag("AI"))
+        {
+            plane.SetActiveRecursively(true);
+            finished = true;
+            Timer.isFinished = true;
+            ++rank;
+            RankStrings.Push((object) RuntimeServices.op_Addition(
+                RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n#", rank), " "),
+                collider.gameObject.name));
+            if (Timer.a < 10)
+            {
+                if (Timer.b < 10)
+                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.a), ":0"),
+                        Timer.b));
+                else
+                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.a), ":"),
+                        Timer.b));
+            }
+            else if (Timer.b < 10)
+                toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.a), ":0"), Timer.b));
+            else
+                toolbarStrings.Push((object) RuntimeServices.op_Addition(
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.a), ":"), Timer.b));
+            return;
+        }
+    }
+
+    public virtual void OnTriggerExit(Collider collider)
+    {
+        if (collider.gameObject.CompareTag("metal"))
+            AITimer.AIfinished = false;
+    }
+
+    public virtual void Update()
+    {
+        if (finished)
+        {
+            // The text is rebuilt every frame from the stored arrays while finished.
+            guiRank.text = RankStrings.ToString();
+            guiTime.text = toolbarStrings.ToString();
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        if (finished)
+        {
+            // Screen-centred layout; on an 800x600 screen the box starts at (250, 200).
+            GUI.Box(new Rect((float) (Screen.width / 2 - 150), (float) (Screen.height / 2 - 100), 300, 300),
+                "<size=50>Score Card</size>");
+            GUI.Label(new Rect((float) (Screen.width / 2 - 150), (float) (Screen.height / 2 - 250), 300, 75),
+                "<size=50><color=blue>Game Over</color></size>");
+            if (GUI.Button(new Rect((float) (Screen.width / 2 - 100), (float) (Screen.height / 2 - 175), 150, 50),
+                "Restart"))
+                Application.LoadLevel(Application.loadedLevel);
+            ++r;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class RotateCar : MonoBehaviour
+{
+	public int a;
+	public RotateCar()
+	{
+		var initial = 0.5f;
+		a = ((int)(initial));
+	}
+	public virtual void Start()
+	{
+	}
+	public virtual void FixedUpdate()
+	{
+		// Turns about 7.08 degrees per second around Y (2550 / 360).
+		transform.Rotate(((float)(0)), ((2550 * Time.deltaTime) / 360), 0f);
+	}
+	public virtual void Main()
+	{
+	}
+}
