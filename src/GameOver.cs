@@ -47,28 +47,28 @@ public class GameOver : MonoBehaviour
             RankStrings.Push((object) RuntimeServices.op_Addition(
                 RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n#", rank), " "),
                 collider.gameObject.name));
-            // Pads a and b to two digits; a=5, b=7 gives "Time : 05:07", a=12, b=30 gives "Time :
-            // 12:30".
-            if (AITimer.a < 10)
+            // Pads minutes and seconds to two digits; 5 and 7 give "Time : 05:07", 12 and 30 give
+            // "Time : 12:30".
+            if (AITimer.minutes < 10)
             {
-                if (AITimer.b < 10)
+                if (AITimer.seconds < 10)
                     toolbarStrings.Push((object) RuntimeServices.op_Addition(
                         RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.a),
-                            ":0"), AITimer.b));
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.minutes),
+                            ":0"), AITimer.seconds));
                 else
                     toolbarStrings.Push((object) RuntimeServices.op_Addition(
                         RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.a), ":"),
-                        AITimer.b));
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.minutes), ":"),
+                        AITimer.seconds));
             }
-            else if (AITimer.b < 10)
+            else if (AITimer.seconds < 10)
                 toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.a), ":0"),
-                    AITimer.b));
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.minutes), ":0"),
+                    AITimer.seconds));
             else
                 toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.a), ":"), AITimer.b));
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.minutes), ":"), AITimer.seconds));
         }
 
         // Only this branch sets finished, so the score card appears once an "AI" tagged car
@@ -82,24 +82,24 @@ public class GameOver : MonoBehaviour
             RankStrings.Push((object) RuntimeServices.op_Addition(
                 RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n#", rank), " "),
                 collider.gameObject.name));
-            if (Timer.a < 10)
+            if (Timer.mins < 10)
             {
-                if (Timer.b < 10)
+                if (Timer.secs < 10)
                     toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.a), ":0"),
-                        Timer.b));
+                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.mins), ":0"),
+                        Timer.secs));
                 else
                     toolbarStrings.Push((object) RuntimeServices.op_Addition(
                         RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.a), ":"),
-                        Timer.b));
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.mins), ":"),
+                        Timer.secs));
             }
-            else if (Timer.b < 10)
+            else if (Timer.secs < 10)
                 toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.a), ":0"), Timer.b));
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.mins), ":0"), Timer.secs));
             else
                 toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.a), ":"), Timer.b));
+                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.mins), ":"), Timer.secs));
             return;
         }
     }
