@@ -21,10 +21,10 @@ public class AIPath : MonoBehaviour
 	public virtual void OnDrawGizmos()
 	{
 		Gizmos.color = this.rayColor;
-		// GetComponentsInChildren includes this object's own transform, so the list also holds the
-		// parent.
+		// GetComponentsInChildren includes this object's own transform, so the parent is skipped
+		// below and the path holds the children alone.
 		UnityScript.Lang.Array children = (UnityScript.Lang.Array)this.transform.GetComponentsInChildren(typeof(Transform));
-		this.path = (UnityEngine.Transform[])new UnityScript.Lang.Array(children).ToBuiltin(typeof(Transform));
+		UnityScript.Lang.Array nodes = new UnityScript.Lang.Array();
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(children);
 		while (enumerator.MoveNext())
 		{
@@ -36,10 +36,11 @@ public class AIPath : MonoBehaviour
 			Transform node = (Transform)obj;
 			if (node != this.transform)
 			{
-				this.path[this.path.Length - 1] = node;
+				nodes.Push(node);
 				UnityRuntimeServices.Update(enumerator, node);
 			}
 		}
+		this.path = (UnityEngine.Transform[])nodes.ToBuiltin(typeof(Transform));
 		// Lines join consecutive entries in array order. A sphere of radius 0.3 marks every node
 		// except the first.
 		int i = 0;

@@ -25,12 +25,12 @@ public class ColorChange : MonoBehaviour
         byte r = (byte) 1;
         byte g = (byte) 54;
         byte b = (byte) 1;
-        byte a = (byte) 1;
-        // Color32 components are 0-255, so an alpha of 1 converts to about 0.004, nearly
-        // transparent wherever the shader uses alpha.
+        byte a = (byte) 255;
+        // Color32 components are 0-255, so an alpha of 255 converts to 1, opaque like the other
+        // colours.
         mymaterial.color = (Color) new Color32(r, g, b, a);
         if (mymaterial2)
-            mymaterial2.color = (Color) new Color32((byte) 1, (byte) 54, (byte) 1, (byte) 1);
+            mymaterial2.color = (Color) new Color32((byte) 1, (byte) 54, (byte) 1, (byte) 255);
         return;
     }
 
@@ -39,11 +39,11 @@ public class ColorChange : MonoBehaviour
         byte r = (byte) 126;
         byte g = (byte) 116;
         byte b = (byte) 0;
-        byte a = (byte) 1;
+        byte a = (byte) 255;
         mymaterial.color = (Color) new Color32(r, g, b, a);
 
         if (mymaterial2)
-            mymaterial2.color = (Color) new Color32((byte) 126, (byte) 116, (byte) 0, (byte) 1);
+            mymaterial2.color = (Color) new Color32((byte) 126, (byte) 116, (byte) 0, (byte) 255);
         return;
     }
 

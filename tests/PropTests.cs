@@ -11,7 +11,7 @@ public class PropTests
         paint.mymaterial = new Material();
         paint.mymaterial2 = new Material();
         paint.coloryellowpressed();
-        Color yellow = new Color(126 / 255f, 116 / 255f, 0, 1 / 255f);
+        Color yellow = new Color(126 / 255f, 116 / 255f, 0, 1);
         Assert.Equal(yellow, paint.mymaterial.color);
         Assert.Equal(yellow, paint.mymaterial2.color);
         paint.mymaterial2 = null;
@@ -30,11 +30,12 @@ public class PropTests
     }
 
     [Fact]
-    public void AIPathJoinsTheParentAndItsChildrenInOrder()
+    public void AIPathJoinsItsChildrenInOrder()
     {
         AIPath path = new GameObject("AIPath").AddComponent<AIPath>();
-        Transform[] nodes = { path.transform, null, null, null };
-        for (int i = 1; i <= 3; i++)
+        path.transform.position = new Vector3(5, 5, 5);
+        Transform[] nodes = new Transform[3];
+        for (int i = 0; i < 3; i++)
         {
             nodes[i] = new GameObject("Node" + i).transform;
             nodes[i].position = new Vector3(i, 0, i * i);
@@ -43,7 +44,7 @@ public class PropTests
         Gizmos.drawn.Clear();
         path.OnDrawGizmos();
         Assert.Equal(nodes, path.path);
-        Assert.Equal(Enumerable.Range(1, 3).Select(i => $"Line {nodes[i - 1].position} {nodes[i].position} {Color.white}"),
+        Assert.Equal(Enumerable.Range(1, 2).Select(i => $"Line {nodes[i - 1].position} {nodes[i].position} {Color.white}"),
             Gizmos.drawn.Where(d => d.StartsWith("Line")));
     }
 
