@@ -12,6 +12,8 @@ public class GameOver : MonoBehaviour
 {
     public bool finished;
 
+    public bool AIranked;
+
     public int rank;
 
     public int r = 1;
@@ -35,9 +37,10 @@ public class GameOver : MonoBehaviour
     public virtual void OnTriggerEnter(Collider collider)
     {
         // Requires a lap count above 1, so the first crossing at the start of the race is not
-        // treated as a finish.
-        if (AICarCheckPoint.currentLap > 1 && collider.gameObject.CompareTag("metal"))
+        // treated as a finish; a car that has finished is not ranked again on a later lap.
+        if (!AIranked && AICarCheckPoint.currentLap > 1 && collider.gameObject.CompareTag("metal"))
         {
+            AIranked = true;
             plane.SetActiveRecursively(true);
             // AITimer.AIfinished is set on entry and cleared again in OnTriggerExit when the
             // "metal" collider leaves.
@@ -73,7 +76,7 @@ public class GameOver : MonoBehaviour
 
         // Only this branch sets finished, so the score card appears once an "AI" tagged car
         // finishes.
-        if (CarCheckPoint.currentLap > 1 && collider.gameObject.CompareTag("AI"))
+        if (!finished && CarCheckPoint.currentLap > 1 && collider.gameObject.CompareTag("AI"))
         {
             plane.SetActiveRecursively(true);
             finished = true;

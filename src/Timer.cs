@@ -17,9 +17,10 @@ public class Timer : MonoBehaviour
 	public Texture reload;
 	public virtual void Start()
 	{
-		// These statics outlive a scene reload, so they are reset here; isFinished is not.
+		// These statics outlive a scene reload, so they are reset here.
 		mins = 0;
 		secs = 0;
+		isFinished = false;
 	}
 	public virtual void Update()
 	{

@@ -138,6 +138,12 @@ public class RaceTests
         Scene.Click(520, 80, timer.OnGUI);
         Assert.Equal("Track2", Application.loadedLevelName);
         Assert.Null(GameObject.Find("before reload"));
+        // The reloaded level's timer runs again though the last race had finished.
+        Timer reloaded = new GameObject("Timer").AddComponent<Timer>();
+        reloaded.guiTime = timer.guiTime;
+        reloaded.Start();
+        reloaded.Update();
+        Assert.Equal("00:05", reloaded.guiTime.text);
         Scene.Click(640, 80, timer.OnGUI);
         Assert.Equal("MainPage", Application.loadedLevelName);
     }
@@ -200,6 +206,10 @@ public class RaceTests
         (Timer.mins, Timer.secs) = (2, 5);
         finish.OnTriggerEnter(player);
         Assert.True(finish.plane.activeSelf && finish.finished && Timer.isFinished);
+        // Both cars cross again on a later lap; neither is ranked twice.
+        AICarCheckPoint.currentLap = CarCheckPoint.currentLap = 3;
+        finish.OnTriggerEnter(aiCar);
+        finish.OnTriggerEnter(player);
         finish.Update();
         Assert.Equal("\n#1 AICar,\n#2 Car111", finish.guiRank.text);
         Assert.Equal("\nTime : 01:12,\nTime : 02:05", finish.guiTime.text);
