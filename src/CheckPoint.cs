@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Advances the shared checkpoint and lap counters on CarCheckPoint when a collider tagged "AI"
@@ -29,7 +28,7 @@ public class CheckPoint : MonoBehaviour
     {
         // Only colliders tagged "AI" count here; everything else is ignored.
         if (!other.CompareTag("AI")) return;
-        Debug.Log(RuntimeServices.op_Addition(transform, "TransForm"));
+        Debug.Log(transform + "TransForm");
         CarCheckPoint component = (CarCheckPoint) car.GetComponent(typeof (CarCheckPoint));
         Debug.Log(component.checkpointArray[CarCheckPoint.currentCheckPoint].transform);
         // Only the checkpoint the counter currently expects advances progress, so driving through
@@ -51,12 +50,9 @@ public class CheckPoint : MonoBehaviour
 
             // At index 0 the label shows a fixed "Checkpoint : 4" rather than the index.
             if (CarCheckPoint.currentCheckPoint == 0)
-                lapCheckPoint1.text = RuntimeServices.op_Addition("Checkpoint : 4 Lap : ",
-                    CarCheckPoint.currentLap);
+                lapCheckPoint1.text = "Checkpoint : 4 Lap : " + CarCheckPoint.currentLap;
             else
-                lapCheckPoint1.text = RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("Checkpoint : ",
-                        CarCheckPoint.currentCheckPoint), " Lap : "), CarCheckPoint.currentLap);
+                lapCheckPoint1.text = "Checkpoint : " + CarCheckPoint.currentCheckPoint + " Lap : " + CarCheckPoint.currentLap;
         }
         return;
     }

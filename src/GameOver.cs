@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using Array = UnityScript.Lang.Array;
 
 /// <summary>
@@ -47,31 +46,20 @@ public class GameOver : MonoBehaviour
             AITimer.AIfinished = true;
             // rank is shared by both branches, so finish order is counted across all cars.
             ++rank;
-            RankStrings.Push((object) RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n#", rank), " "),
-                collider.gameObject.name));
+            RankStrings.Push("\n#" + rank + " " + collider.gameObject.name);
             // Pads minutes and seconds to two digits; 5 and 7 give "Time : 05:07", 12 and 30 give
             // "Time : 12:30".
             if (AITimer.minutes < 10)
             {
                 if (AITimer.seconds < 10)
-                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.minutes),
-                            ":0"), AITimer.seconds));
+                    toolbarStrings.Push("\nTime : 0" + AITimer.minutes + ":0" + AITimer.seconds);
                 else
-                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), AITimer.minutes), ":"),
-                        AITimer.seconds));
+                    toolbarStrings.Push("\nTime : 0" + AITimer.minutes + ":" + AITimer.seconds);
             }
             else if (AITimer.seconds < 10)
-                toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.minutes), ":0"),
-                    AITimer.seconds));
+                toolbarStrings.Push("\nTime : " + AITimer.minutes + ":0" + AITimer.seconds);
             else
-                toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", AITimer.minutes), ":"), AITimer.seconds));
+                toolbarStrings.Push("\nTime : " + AITimer.minutes + ":" + AITimer.seconds);
         }
 
         // Only this branch sets finished, so the score card appears once an "AI" tagged car
@@ -82,27 +70,18 @@ public class GameOver : MonoBehaviour
             finished = true;
             Timer.isFinished = true;
             ++rank;
-            RankStrings.Push((object) RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n#", rank), " "),
-                collider.gameObject.name));
+            RankStrings.Push("\n#" + rank + " " + collider.gameObject.name);
             if (Timer.mins < 10)
             {
                 if (Timer.secs < 10)
-                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.mins), ":0"),
-                        Timer.secs));
+                    toolbarStrings.Push("\nTime : 0" + Timer.mins + ":0" + Timer.secs);
                 else
-                    toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", "0"), Timer.mins), ":"),
-                        Timer.secs));
+                    toolbarStrings.Push("\nTime : 0" + Timer.mins + ":" + Timer.secs);
             }
             else if (Timer.secs < 10)
-                toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.mins), ":0"), Timer.secs));
+                toolbarStrings.Push("\nTime : " + Timer.mins + ":0" + Timer.secs);
             else
-                toolbarStrings.Push((object) RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(RuntimeServices.op_Addition("\nTime : ", Timer.mins), ":"), Timer.secs));
+                toolbarStrings.Push("\nTime : " + Timer.mins + ":" + Timer.secs);
             return;
         }
     }
