@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AIPath : MonoBehaviour
@@ -23,24 +21,15 @@ public class AIPath : MonoBehaviour
 		Gizmos.color = this.rayColor;
 		// GetComponentsInChildren includes this object's own transform, so the parent is skipped
 		// below and the path holds the children alone.
-		UnityScript.Lang.Array children = (UnityScript.Lang.Array)this.transform.GetComponentsInChildren(typeof(Transform));
 		UnityScript.Lang.Array nodes = new UnityScript.Lang.Array();
-		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(children);
-		while (enumerator.MoveNext())
+		foreach (Transform node in this.transform.GetComponentsInChildren(typeof(Transform)))
 		{
-			object obj = enumerator.Current;
-			if (!(obj is Transform))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(Transform));
-			}
-			Transform node = (Transform)obj;
 			if (node != this.transform)
 			{
 				nodes.Push(node);
-				UnityRuntimeServices.Update(enumerator, node);
 			}
 		}
-		this.path = (UnityEngine.Transform[])nodes.ToBuiltin(typeof(Transform));
+		this.path = (Transform[])nodes.ToBuiltin(typeof(Transform));
 		// Lines join consecutive entries in array order. A sphere of radius 0.3 marks every node
 		// except the first.
 		int i = 0;
