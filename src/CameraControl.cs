@@ -71,8 +71,7 @@ public class CameraControl : MonoBehaviour
 		string carName = PlayerPrefs.GetString("Car");
 		Debug.Log(carName);
 		Debug.Log(this.PlayerCarPC.name);
-		bool isPlayerCarPC = carName == this.PlayerCarPC.name;
-		if (isPlayerCarPC)
+		if (carName == this.PlayerCarPC.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(true);
 			this.Car111.SetActiveRecursively(false);
@@ -88,8 +87,7 @@ public class CameraControl : MonoBehaviour
 			this.car = this.PlayerCarPC.transform;
 			Debug.Log(CameraControl.mycar);
 		}
-		bool isCar111 = carName == this.Car111.name;
-		if (isCar111)
+		if (carName == this.Car111.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(true);
@@ -104,8 +102,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.Car111;
 			this.car = this.Car111.transform;
 		}
-		bool isAIBlueCar = carName == this.AIBlueCar.name;
-		if (isAIBlueCar)
+		if (carName == this.AIBlueCar.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -120,8 +117,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.AIBlueCar;
 			this.car = this.AIBlueCar.transform;
 		}
-		bool isCar123 = carName == this.Car123.name;
-		if (isCar123)
+		if (carName == this.Car123.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -136,8 +132,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.Car123;
 			this.car = this.Car123.transform;
 		}
-		bool isAIRedCar = carName == this.AIRedCar.name;
-		if (isAIRedCar)
+		if (carName == this.AIRedCar.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -152,8 +147,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.AIRedCar;
 			this.car = this.AIRedCar.transform;
 		}
-		bool isCharger = carName == this.Charger.name;
-		if (isCharger)
+		if (carName == this.Charger.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -168,8 +162,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.Charger;
 			this.car = this.Charger.transform;
 		}
-		bool isAIYellowCar = carName == this.AIYellowCar.name;
-		if (isAIYellowCar)
+		if (carName == this.AIYellowCar.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -184,8 +177,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.AIYellowCar;
 			this.car = this.AIYellowCar.transform;
 		}
-		bool isAIGreenCar = carName == this.AIGreenCar.name;
-		if (isAIGreenCar)
+		if (carName == this.AIGreenCar.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -200,8 +192,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.AIGreenCar;
 			this.car = this.AIGreenCar.transform;
 		}
-		bool isLambo = carName == this.Lambo.name;
-		if (isLambo)
+		if (carName == this.Lambo.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -216,8 +207,7 @@ public class CameraControl : MonoBehaviour
 			CameraControl.mycar = this.Lambo;
 			this.car = this.Lambo.transform;
 		}
-		bool isAIPurpal = carName == this.AIPurpal.name;
-		if (isAIPurpal)
+		if (carName == this.AIPurpal.name)
 		{
 			this.PlayerCarPC.SetActiveRecursively(false);
 			this.Car111.SetActiveRecursively(false);
@@ -254,8 +244,7 @@ public class CameraControl : MonoBehaviour
 		// Starts at the car and then backs off by distance along the damped yaw. Only the height
 		// is replaced by the damped value, so horizontal placement has no lag.
 		base.transform.position = this.car.position;
-		Transform transform = base.transform;
-		transform.position -= rotation * Vector3.forward * this.distance;
+		base.transform.position -= rotation * Vector3.forward * this.distance;
 		Vector3 position = base.transform.position;
 		position.y = currentHeight;
 		base.transform.position = position;
