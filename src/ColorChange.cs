@@ -22,28 +22,20 @@ public class ColorChange : MonoBehaviour
 
     public virtual void colorgreenpressed()
     {
-        byte r = (byte) 1;
-        byte g = (byte) 54;
-        byte b = (byte) 1;
-        byte a = (byte) 255;
         // Color32 components are 0-255, so an alpha of 255 converts to 1, opaque like the other
         // colours.
-        mymaterial.color = (Color) new Color32(r, g, b, a);
+        mymaterial.color = new Color32(1, 54, 1, 255);
         if (mymaterial2)
-            mymaterial2.color = (Color) new Color32((byte) 1, (byte) 54, (byte) 1, (byte) 255);
+            mymaterial2.color = new Color32(1, 54, 1, 255);
         return;
     }
 
     public virtual void coloryellowpressed()
     {
-        byte r = (byte) 126;
-        byte g = (byte) 116;
-        byte b = (byte) 0;
-        byte a = (byte) 255;
-        mymaterial.color = (Color) new Color32(r, g, b, a);
+        mymaterial.color = new Color32(126, 116, 0, 255);
 
         if (mymaterial2)
-            mymaterial2.color = (Color) new Color32((byte) 126, (byte) 116, (byte) 0, (byte) 255);
+            mymaterial2.color = new Color32(126, 116, 0, 255);
         return;
     }
 
