@@ -71,9 +71,8 @@ public class MainCarselection : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.skin = BlankSkin;
-        Rect rect;
         if (GUI.Button(
-                rect = new Rect(
+                new Rect(
                     (float) Screen.width - (float) Screen.width * 0.85f,
                     (float) (Screen.height / 2) - (float) Screen.height * 0.1f,
                     (float) Screen.width * 0.2f,
@@ -91,7 +90,7 @@ public class MainCarselection : MonoBehaviour
         }
 
         if (GUI.Button(
-                rect = new Rect(
+                new Rect(
                     (float) Screen.width - (float) Screen.width * 0.3f,
                     (float) (Screen.height / 2) - (float) Screen.height * 0.1f,
                     (float) Screen.width * 0.2f,
@@ -108,7 +107,7 @@ public class MainCarselection : MonoBehaviour
         }
 
         if (GUI.Button(
-                rect = new Rect(
+                new Rect(
                     (float) Screen.width - (float) Screen.width * 0.725f,
                     (float) Screen.height - (float) Screen.height * 0.15f,
                     (float) Screen.width * 0.5f,

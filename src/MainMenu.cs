@@ -22,8 +22,7 @@ public class MainMenu : MonoBehaviour
         GUI.skin = GUIBlankSkin;
         // Drawn first so the button renders on top of the background.
         GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) Screen.width, (float) Screen.height), BackGroundTex);
-        Rect position;
-        if (GUI.Button(position = new Rect(
+        if (GUI.Button(new Rect(
                                       (float) Screen.width - (float) Screen.width * 0.4825f,
                                       (float) (Screen.height / 2) - (float) Screen.height * 0.075f,
                                       (float) Screen.width * 0.65f,
