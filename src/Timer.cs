@@ -35,24 +35,24 @@ public class Timer : MonoBehaviour
 		// Pads to two digits, e.g. 3 min 7 s shows 03:07.
 		if (mins < 10)
 		{
-			if (secs < 10) guiTime.text = (((("0" + mins.ToString()) + ":0") + secs.ToString()));
-			else guiTime.text = (((("0" + mins.ToString()) + ":") + secs.ToString()));
+			if (secs < 10) guiTime.text = "0" + mins + ":0" + secs;
+			else guiTime.text = "0" + mins + ":" + secs;
 		}
 		else
 		{
-			if (secs < 10) guiTime.text = (((mins.ToString() + ":0") + secs.ToString()));
-			else guiTime.text = (((mins.ToString() + ":") + secs.ToString()));
+			if (secs < 10) guiTime.text = mins + ":0" + secs;
+			else guiTime.text = mins + ":" + secs;
 		}
 	}
 	public virtual void OnGUI()
 	{
 		GUI.skin = skin1;
 		// Sits at 70% of screen width and 5% down; reload sits at 62%.
-		if (GUI.Button(new Rect(((Screen.width) - (Screen.width * 0.3f)), ((Screen.height) - (Screen.height * 0.95f)), 100, 100), back))
+		if (GUI.Button(new Rect(Screen.width - Screen.width * 0.3f, Screen.height - Screen.height * 0.95f, 100, 100), back))
 		{
 			Application.LoadLevel("MainPage");
 		}
-		if (GUI.Button(new Rect(((Screen.width) - (Screen.width * 0.38f)), ((Screen.height) - (Screen.height * 0.95f)), 100, 100), reload))
+		if (GUI.Button(new Rect(Screen.width - Screen.width * 0.38f, Screen.height - Screen.height * 0.95f, 100, 100), reload))
 		{
 			Application.LoadLevel(Application.loadedLevel);
 		}
