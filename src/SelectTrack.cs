@@ -41,7 +41,7 @@ public class SelectTrack : MonoBehaviour
 		count += 1;
 		// Clamps at the fourth track rather than wrapping, so extra clicks stay on Road4.
 		if (count == 4) count = 3;
-		for(var i = 0; (i < UnityScript.Lang.Extensions.get_length(Track)); i += 1)
+		for(var i = 0; i < Track.Length; i += 1)
 		{
 			if (i == count) Track[i].SetActiveRecursively(true);
 			else Track[i].SetActiveRecursively(false);
@@ -52,9 +52,9 @@ public class SelectTrack : MonoBehaviour
 		count -= 1;
 		// Clamps at the first track, so count never drops below 0.
 		if (count == -1) count = 0;
-		for(var i = 0; (i < UnityScript.Lang.Extensions.get_length(Track)); i += 1)
+		for(var i = 0; i < Track.Length; i += 1)
 		{
-			if (i == count) Track[i].gameObject.SetActiveRecursively(true);
+			if (i == count) Track[i].SetActiveRecursively(true);
 			else Track[i].SetActiveRecursively(false);
 		}
 	}
@@ -76,9 +76,9 @@ public class SelectTrack : MonoBehaviour
 		if(Track[count] == (Road2))
 			Application.LoadLevel("Track2");
 		if(Track[count] == (Road3))
-			Application.LoadLevel("Car")	;
+			Application.LoadLevel("Car");
 		if(Track[count] == (Road4))
-			Application.LoadLevel("Track4")	;
+			Application.LoadLevel("Track4");
 	}
 	public virtual void Main()
 	{

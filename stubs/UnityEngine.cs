@@ -44,8 +44,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public GameObject gameObject => this;
-
         /// <summary>host: a new object in the loaded scene, with its Transform.</summary>
         public GameObject(string name)
         {

@@ -34,9 +34,4 @@ namespace UnityScript.Lang
         /// <summary>The items joined with ",", as a JavaScript array prints.</summary>
         public override string ToString() => string.Join(",", items);
     }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array array) => array.Length;
-    }
 }
