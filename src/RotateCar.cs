@@ -7,8 +7,7 @@ public class RotateCar : MonoBehaviour
 	public int a;
 	public RotateCar()
 	{
-		var initial = 0.5f;
-		a = ((int)(initial));
+		a = (int)0.5f;
 	}
 	public virtual void Start()
 	{
@@ -16,7 +15,7 @@ public class RotateCar : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		// Turns about 7.08 degrees per second around Y (2550 / 360).
-		transform.Rotate(((float)(0)), ((2550 * Time.deltaTime) / 360), 0f);
+		transform.Rotate(0f, 2550 * Time.deltaTime / 360, 0f);
 	}
 	public virtual void Main()
 	{
