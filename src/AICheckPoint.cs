@@ -25,7 +25,7 @@ public class AICheckPoint : UnityEngine.MonoBehaviour
     {
         if (!other.CompareTag("Car")) return;
         // Only the gate matching the current index counts, so gates must be passed in array order.
-        if ((UnityEngine.Object)transform == (UnityEngine.Object)((AICarCheckPoint)car.GetComponent(typeof(AICarCheckPoint))).checkpointArray[AICarCheckPoint.currentCheckPoint].transform) {
+        if (transform == ((AICarCheckPoint)car.GetComponent(typeof(AICarCheckPoint))).checkpointArray[AICarCheckPoint.currentCheckPoint].transform) {
             if (AICarCheckPoint.currentCheckPoint + 1 < ((AICarCheckPoint)car.GetComponent(typeof(AICarCheckPoint))).checkpointArray.Length) {
                 // A lap is counted when leaving gate 0, so the first pass of gate 0 makes
                 // currentLap 1. With 3 gates the index goes 0,1,2 and back to 0.

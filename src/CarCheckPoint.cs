@@ -28,9 +28,8 @@ public class CarCheckPoint : MonoBehaviour
 		{
 			// Fades each checkpoint to 20% opacity. Reading .material gives that renderer its own
 			// material instance, so shared materials are left unchanged.
-			float alpha = 0.2f;
 			Color color = ((Renderer)this.checkpointArray[i].GetComponent(typeof(Renderer))).material.color;
-			color.a = alpha;
+			color.a = 0.2f;
 			((Renderer)this.checkpointArray[i].GetComponent(typeof(Renderer))).material.color = color;
 			i++;
 		}

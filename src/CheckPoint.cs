@@ -67,9 +67,8 @@ public class CheckPoint : MonoBehaviour
         Transform[] checkpoints = ((CarCheckPoint) car.GetComponent(typeof (CarCheckPoint))).checkpointArray;
         for (int length = checkpoints.Length; i < length; ++i)
         {
-            float r = 0.2f;
             Color color = ((Renderer) checkpoints[i].GetComponent(typeof (Renderer))).material.color;
-            color.a = r;
+            color.a = 0.2f;
             ((Renderer) checkpoints[i].GetComponent(typeof (Renderer))).material.color = color;
         }
 
