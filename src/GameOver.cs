@@ -17,7 +17,7 @@ public class GameOver : MonoBehaviour
 
     public int r = 1;
 
-    public Array toolbarStrings = new Array();
+    public Array TimeStrings = new Array();
 
     public GUIText guiRank;
 
@@ -52,14 +52,14 @@ public class GameOver : MonoBehaviour
             if (AITimer.minutes < 10)
             {
                 if (AITimer.seconds < 10)
-                    toolbarStrings.Push("\nTime : 0" + AITimer.minutes + ":0" + AITimer.seconds);
+                    TimeStrings.Push("\nTime : 0" + AITimer.minutes + ":0" + AITimer.seconds);
                 else
-                    toolbarStrings.Push("\nTime : 0" + AITimer.minutes + ":" + AITimer.seconds);
+                    TimeStrings.Push("\nTime : 0" + AITimer.minutes + ":" + AITimer.seconds);
             }
             else if (AITimer.seconds < 10)
-                toolbarStrings.Push("\nTime : " + AITimer.minutes + ":0" + AITimer.seconds);
+                TimeStrings.Push("\nTime : " + AITimer.minutes + ":0" + AITimer.seconds);
             else
-                toolbarStrings.Push("\nTime : " + AITimer.minutes + ":" + AITimer.seconds);
+                TimeStrings.Push("\nTime : " + AITimer.minutes + ":" + AITimer.seconds);
         }
 
         // Only this branch sets finished, so the score card appears once an "AI" tagged car
@@ -74,14 +74,14 @@ public class GameOver : MonoBehaviour
             if (Timer.mins < 10)
             {
                 if (Timer.secs < 10)
-                    toolbarStrings.Push("\nTime : 0" + Timer.mins + ":0" + Timer.secs);
+                    TimeStrings.Push("\nTime : 0" + Timer.mins + ":0" + Timer.secs);
                 else
-                    toolbarStrings.Push("\nTime : 0" + Timer.mins + ":" + Timer.secs);
+                    TimeStrings.Push("\nTime : 0" + Timer.mins + ":" + Timer.secs);
             }
             else if (Timer.secs < 10)
-                toolbarStrings.Push("\nTime : " + Timer.mins + ":0" + Timer.secs);
+                TimeStrings.Push("\nTime : " + Timer.mins + ":0" + Timer.secs);
             else
-                toolbarStrings.Push("\nTime : " + Timer.mins + ":" + Timer.secs);
+                TimeStrings.Push("\nTime : " + Timer.mins + ":" + Timer.secs);
             return;
         }
     }
@@ -98,7 +98,7 @@ public class GameOver : MonoBehaviour
         {
             // The text is rebuilt every frame from the stored arrays while finished.
             guiRank.text = RankStrings.ToString();
-            guiTime.text = toolbarStrings.ToString();
+            guiTime.text = TimeStrings.ToString();
         }
     }
 
